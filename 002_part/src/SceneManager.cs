@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class SceneManager : MonoBehaviour {
+	public GameObject MainMenu;
+	public GameObject LevelSelection;
+	public GameObject GamePlay;
+	public Object GamePlayObject;
+	public Environment env;
+	
+	// Use this for initialization
+	void Start () {
+		// Subscribes to static dialog events, routing reset and menu requests here.
+		PauseDialouge.resetGameEvent+= resetGameScene;
+		PauseDialouge.MainMenuEvent += LoadMainMenu;
+
+		GameOverDialouge.resetGameEvent+=resetGameScene;
+		// The game-over menu event leads to level selection, not the main menu.
+		GameOverDialouge.MainMenuEvent += LoadLevelSelection;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	public void resetGameScene()
+	{
+	}
+
+	public void LoadMainMenu()
+	{
+		
+	}
+
+	public void LoadLevelSelection()
+	{
+
+	}
+
+	public void LoadGamePlay()
+	{
+		
+	}
+
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Water : MonoBehaviour
+{
+
+	public GameObject fireParticles;
+	ParticleAnimator particleSystem;
+    // Use this for initialization
+    void Start()
+    {
+		particleSystem = fireParticles.GetComponent<ParticleAnimator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+           // Frame-rate dependent: at 60 fps sizeGrow drops by 0.6 per second.
+           particleSystem.sizeGrow -= 0.01f;
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+public class destroy : MonoBehaviour
+{
+	public destroy()
+	{
+	}
+
+	public void Main()
+	{
+	}
+
+	public void Start()
+	{
+		UnityEngine.Object.Destroy(base.gameObject, 7f);
+	}
+
+	public void Update()
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class leveCOmp : MonoBehaviour
+{
+	public LevelManager lvl;
+
+	public leveCOmp()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void OnEnable()
+	{
+		this.lvl.levelComplete(null);
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class materialChange : MonoBehaviour
+{
+	public Material mat;
+
+	public Texture tex1;
+
+	public Texture tex2;
+
+	public materialChange()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class playCarCrashSound : MonoBehaviour
+{
+	public playCarCrashSound()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnCollisionEnter(Collision col)
+	{
+		UnityEngine.Debug.Log("Collision Occur");
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class vehicleSwitcher : MonoBehaviour
+{
+	public int vehicleToSwitch;
+
+	public VehicleManager vmgr;
+
+	public vehicleSwitcher()
+	{
+	}
+
+	private void OnEnable()
+	{
+		GameConstants.vehicleSelected = this.vehicleToSwitch + 1;
+		if (this.vmgr)
+		{
+			this.vmgr.activateVehicleByIndex(this.vehicleToSwitch);
+		}
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}
