@@ -58,6 +58,7 @@ public class MainMenuManager : MonoBehaviour {
 	
 	public void feedBackAction() {
 		GetComponent<AudioSource>().Play ();
+		AGameUtils.SendFeedbackMail ();
 	}
 	
 	public void RemoveAdsAction() {
@@ -66,11 +67,13 @@ public class MainMenuManager : MonoBehaviour {
 		if (PlayerPrefs.GetInt (GameConstants.remove_Ads_Preference_Tag) == 0) {
 			GetComponent<AudioSource> ().Play ();
 			Debug.Log ("Remove Ads called");
+			Store.Purchase (GameConstants.remove_Ads_Product_Id, gameObject);
 		}
 	}
 	
 	public void restoreAction() {
 		GetComponent<AudioSource>().Play ();
+		Store.Restore (gameObject);
 	}
 
 	/// <summary>

@@ -54,10 +54,12 @@ public class MainMenuScript : MonoBehaviour {
 
 	void feedbackButtonAction (GameObject gameObject) {
 		clicksound.Play ();
+		AGameUtils.SendFeedbackMail ();
 	}
 
 	void moreappsButtonAction (GameObject gameObject) {
 		clicksound.Play ();
+		AGameUtils.moreAppsLink ();
 	}
 
 	void removeadsButtonAction (GameObject gameObject) {
@@ -65,11 +67,13 @@ public class MainMenuScript : MonoBehaviour {
 		// GetInt returns 0 when the key is absent, so a fresh install counts as ads not removed.
 		if (PlayerPrefs.GetInt (GameConstants.remove_Ads_Preference_Tag) == 0) {
 			Debug.Log ("Remove Ads called");
+			Store.Purchase (GameConstants.remove_Ads_Product_Id, this.gameObject);
 		}
 	}
 
 	void restoreButtonAction (GameObject gameObject) {
 		clicksound.Play ();
+		Store.Restore (this.gameObject);
 	}
 
 	void OnDisable () {
@@ -94,6 +98,7 @@ public class MainMenuScript : MonoBehaviour {
 	}
 
 	public void restore_OnClickListener (GameObject sender) {
+		Store.Restore (gameObject);
 	}
 
 	/// <summary>

@@ -14,6 +14,12 @@ public bool ReverseMovment;
 
 	// Update is called once per frame
 	void Update () {
+		// Moving back sets ReverseMovment; removeDelay clears it a second later.
+		if (this.transform.position.z < oldZ && delayedOperation) {
+			ReverseMovment = true;
+			delayedOperation = false;
+			StartCoroutine(removeDelay());
+		}
 		// oldZ always holds the z position from the latest Update.
 		oldZ = this.transform.position.z;
 	}

@@ -102,7 +102,7 @@ public float rotateAngle;
 		{
 			Debug.Log("normalCameraTarget");
 			rotated = false;
-			cameraTarget.Rotate(0,0,0);
+			cameraTarget.Rotate(0,-rotateAngle,0);
 		}
 	}
 }

@@ -25,21 +25,28 @@ public class SceneManager : MonoBehaviour {
 
 	public void resetGameScene()
 	{
+		Application.LoadLevel(Application.loadedLevel);
 	}
 
 	public void LoadMainMenu()
 	{
-		
+		MainMenu.SetActive(true);
+		LevelSelection.SetActive(false);
+		GamePlay.SetActive(false);
 	}
 
 	public void LoadLevelSelection()
 	{
-
+		MainMenu.SetActive(false);
+		LevelSelection.SetActive(true);
+		GamePlay.SetActive(false);
 	}
 
 	public void LoadGamePlay()
 	{
-		
+		MainMenu.SetActive(false);
+		LevelSelection.SetActive(false);
+		GamePlay.SetActive(true);
 	}
 
 }

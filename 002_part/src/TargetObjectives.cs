@@ -17,12 +17,11 @@ public class TargetObjectives : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		currentLevel = PlayerPrefs.GetInt("Level");
+		currentLevel = GameManager.instance.LevelNumber;
 		
 		Debug.Log("Current Level " + currentLevel);
 
-		// Child N-1 holds level N's objectives; a saved level outside 1 to childCount activates
-		// none.
+		// Child N-1 holds level N's objectives; a level outside 1 to childCount activates none.
 		if(currentLevel > 0 && currentLevel <= transform.childCount)
 		{
 			GameObject child = transform.GetChild(currentLevel - 1).gameObject;

@@ -55,11 +55,15 @@ public class UIButtonHelper : MonoBehaviour {
     public void LoadNext_Level(int load_level)
     {
         Debug.Log("[UIButtonHelper]           LoadNext_Level");
+        GameManager.instance.LevelNumber++;
+        Application.LoadLevel(load_level);
     }
 
     public void Restart_Level(GameObject next)
     {
         Debug.Log("[UIButtonHelper]           Restart_Level");
+        next.SetActive(true);
+        Application.LoadLevel(Application.loadedLevel);
     }
 
     public void SetActive_True(GameObject obj)

@@ -106,7 +106,7 @@ public class VehicleManager : MonoBehaviour {
 	/// Toggles controls and driving only; kinematic state and object activation are left as they
 	/// are.
 	/// </summary>
-	void activateCurrentVehicle(bool activate)
+	public void activateCurrentVehicle(bool activate)
 	{
 			vehicleList[currentVehiclenumber].controls.SetActive(activate);
 			if(vehicleList[currentVehiclenumber].vehicle.GetComponent<DriveScript>())
