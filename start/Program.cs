@@ -7,6 +7,8 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 static class Program
 {
 	const string help = "commands: frames N | tap OBJECT | call OBJECT METHOD [ARG] | key Escape | enter TRIGGER OBJECT | knob Y | show OBJECT | help";
@@ -127,7 +129,7 @@ static class Program
 		lastLog = null;
 	}
 
-	static GameObject find(string name)
+	internal static GameObject find(string name)
 	{
 		return objects.TryGetValue(name, out GameObject obj) ? obj : throw new KeyNotFoundException("no object named " + name);
 	}
@@ -146,7 +148,7 @@ static class Program
 		return make(name, active).AddComponent<T>();
 	}
 
-	static void build(int scene)
+	internal static void build(int scene)
 	{
 		objects.Clear();
 		add<UIButtonHelper>("buttons");

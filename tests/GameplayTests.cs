@@ -10,33 +10,21 @@ public class GameplayTests : GameTest
 		Assert.Equal(expected, actual, 3);
 	}
 
-	private static PauseDialouge makePauseScene()
+	// Gameplay for level 1, paused with its pause button.
+	private static PauseDialouge pausedGame()
 	{
-		GameManager.instance.Start();
 		GameManager.instance.LevelNumber = 1;
-		GamePlayManager gamePlay = make<GamePlayManager>();
-		gamePlay.vehicleManager = makeVehicles(5);
-		PauseScipt pause = make<PauseScipt>("pauseButton");
-		pause.gameObject.AddComponent<DialogButton>();
-		pause.gamePlayManager = gamePlay;
-		PauseDialouge dialog = make<PauseDialouge>("pauseDialog");
-		pause.pauseDialouge = dialog.gameObject;
-		dialog.pauseScript = pause;
-		dialog.gpm = gamePlay;
-		dialog.resumeButton = make<DialogButton>("resume");
-		dialog.restart = make<DialogButton>("restart");
-		dialog.mainMenu = make<DialogButton>("mainMenu");
-		dialog.loading = hidden("loading");
+		scene(3);
 		Host.Frame();
-		Host.Tap(pause.gameObject);
+		Host.Tap(Program.find("pauseButton"));
 		Host.Frame();
-		return dialog;
+		return find<PauseDialouge>("pauseDialog");
 	}
 
 	[Fact]
 	public void PauseStopsTimeAndTheVehicleAndResumeRestoresBoth()
 	{
-		PauseDialouge dialog = makePauseScene();
+		PauseDialouge dialog = pausedGame();
 		Vehicle vehicle = dialog.gpm.vehicleManager.getCurrentVehicle();
 		Assert.True(dialog.gameObject.activeSelf);
 		Assert.Equal(0, Time.timeScale);
@@ -58,13 +46,13 @@ public class GameplayTests : GameTest
 	[Fact]
 	public void PauseRestartAndMainMenuShowTheAdAndLoad()
 	{
-		PauseDialouge dialog = makePauseScene();
+		PauseDialouge dialog = pausedGame();
 		Host.Tap(dialog.restart.gameObject);
 		Assert.True(dialog.loading.activeSelf);
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Single(MoPubAndroid.InterstitialsShown);
 
-		dialog = makePauseScene();
+		dialog = pausedGame();
 		Host.Tap(dialog.mainMenu.gameObject);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, Application.loadedLevel);
@@ -75,10 +63,9 @@ public class GameplayTests : GameTest
 	public void TheLevelPicksItsVehicleAndTheCameraFollowsIt()
 	{
 		GameManager.instance.LevelNumber = 3;
-		VehicleManager vehicles = makeVehicles(5);
-		VehicalCameraManager cameraManager = make<VehicalCameraManager>();
-		cameraManager.vmgr = vehicles;
-		cameraManager.camera = make<SmoothFollow>("camera").gameObject;
+		scene(3);
+		VehicleManager vehicles = find<VehicleManager>("vehicles");
+		SmoothFollow camera = find<SmoothFollow>("camera");
 		vehicleSwitcher switcher = hidden("switcher").AddComponent<vehicleSwitcher>();
 		switcher.vehicleToSwitch = 1;
 		switcher.vmgr = vehicles;
@@ -90,13 +77,13 @@ public class GameplayTests : GameTest
 		Assert.False(first.controls.activeSelf);
 		Assert.True(first.vehicle.GetComponent<Rigidbody>().isKinematic);
 		Assert.False(first.vehicle.GetComponent<DriveScript>().enabled);
-		Assert.Same(fifth.camView[0], cameraManager.camera.GetComponent<SmoothFollow>().target);
+		Assert.Same(fifth.camView[0], camera.target);
 
 		switcher.gameObject.SetActive(true);
 		Host.Frame();
 		Assert.Same(vehicles.vehicleList[1], vehicles.getCurrentVehicle());
 		Assert.Equal(2, GameConstants.vehicleSelected);
-		Assert.Same(vehicles.vehicleList[1].camView[0], cameraManager.camera.GetComponent<SmoothFollow>().target);
+		Assert.Same(vehicles.vehicleList[1].camView[0], camera.target);
 	}
 
 	[Fact]
@@ -126,7 +113,8 @@ public class GameplayTests : GameTest
 		zone.normalShader = new Shader();
 		zone.trasparent = new Shader();
 		zone.buildingMat = new Material { shader = zone.normalShader };
-		Vehicle bus = makeVehicle("bus");
+		scene(3);
+		Vehicle bus = find<Vehicle>("vehicle1");
 		bus.vehicle.tag = "vehicle";
 		Collider body = bus.vehicle.AddComponent<BoxCollider>();
 		Host.Frame();
@@ -159,28 +147,23 @@ public class GameplayTests : GameTest
 	[Fact]
 	public void TheJoystickRaisesAndLowersTheForkWithinItsBounds()
 	{
-		JoyStick knob = make<JoyStick>();
-		LifterController lifter = make<LifterController>();
-		lifter.lifter = new GameObject("fork");
-		lifter.maxY = 0.3f;
-		LifterControlManager controls = make<LifterControlManager>();
-		controls.js = knob;
-		controls.lc = lifter;
-		Transform fork = lifter.lifter.transform;
+		GameManager.instance.LevelNumber = 1;
+		scene(3);
 		Host.Frame();
-		knob.transform.localPosition = new Vector3(0, 1, 0);
-		for (int i = 0; i < 10; i++)
+		Transform knob = Program.find("joystick").transform, fork = Program.find("fork").transform;
+		knob.localPosition = new Vector3(0, 1, 0);
+		for (int i = 0; i < 15; i++)
 		{
 			Host.Frame(1);
 		}
-		Assert.InRange(fork.localPosition.y, 0.29f, 0.46f);
+		Assert.InRange(fork.localPosition.y, 1.49f, 1.66f);
 		float top = fork.localPosition.y;
-		knob.transform.localPosition = Vector3.zero;
+		knob.localPosition = Vector3.zero;
 		Host.Frame(1);
 		Host.Frame(1);
 		near(top, fork.localPosition.y);
-		knob.transform.localPosition = new Vector3(0, -1, 0);
-		for (int i = 0; i < 10; i++)
+		knob.localPosition = new Vector3(0, -1, 0);
+		for (int i = 0; i < 15; i++)
 		{
 			Host.Frame(1);
 		}
@@ -322,10 +305,11 @@ public class GameplayTests : GameTest
 		Assert.Equal(1, completed);
 		LevelObject.Objective_Complete -= count;
 
+		scene(3);
 		busanimation drop = make<busanimation>("dropAnimation");
 		drop.gameObject.AddComponent<Animation>();
 		drop.isDropAnim = true;
-		drop.levelmngr = makeLevelManager();
+		drop.levelmngr = find<LevelManager>("levelManager");
 		Host.Frame();
 		drop.busanimfinish();
 		Assert.True(drop.levelmngr.levelCompleteDialouge.activeSelf);

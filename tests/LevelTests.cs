@@ -23,17 +23,6 @@ public class LevelTests : GameTest, IDisposable
 		LevelObject.Objective_Complete -= countCompletions;
 	}
 
-	private static PickPointObjective pickPoint(string name, bool last)
-	{
-		PickPointObjective pick = make<PickPointObjective>(name);
-		pick.gameObject.AddComponent<BoxCollider>();
-		pick.ObjectTag = "box";
-		pick.isLastObjective = last;
-		pick.enable = new GameObject[0];
-		pick.disable = new GameObject[0];
-		return pick;
-	}
-
 	private static GameObject tagged(string name, string tag)
 	{
 		GameObject obj = new GameObject(name) { tag = tag };
@@ -46,28 +35,24 @@ public class LevelTests : GameTest, IDisposable
 	{
 		string prefs = Path.GetTempFileName();
 		Host.UsePrefs(prefs);
-		GameManager.instance.Start();
 		GameManager.instance.LevelNumber = 1;
-		LevelManager manager = makeLevelManager();
-		PickPointObjective first = pickPoint("first", false), second = pickPoint("second", true);
-		LinkedLevels level = make<LinkedLevels>();
-		level.levelManager = manager;
-		level.objectives = new[] { first.gameObject, second.gameObject };
-		GameObject box = tagged("box", "box");
+		scene(3);
 		Host.Frame();
-
-		Host.Enter(first.gameObject, box);
-		Assert.Same(second.gameObject, level.getCurrentObjective());
-		Assert.False(manager.levelCompleteDialouge.activeSelf);
-		Host.Enter(second.gameObject, box);
-		Assert.True(manager.levelCompleteDialouge.activeSelf);
+		GameObject box = Program.find("box");
+		Host.Enter(Program.find("pick1"), box);
+		LinkedLevels level = find<LinkedLevels>("level");
+		Assert.Same(Program.find("pick2"), level.getCurrentObjective());
+		Assert.False(Program.find("levelComplete").activeSelf);
+		Host.Enter(Program.find("pick2"), box);
+		Assert.True(Program.find("levelComplete").activeSelf);
 		Assert.Null(level.getCurrentObjective());
 		Assert.Equal(new[] { MoPubAds._interstitialOnGpEndId }, MoPubAndroid.InterstitialsShown);
 
 		// Read back after a restart, as the selection screen does.
 		Host.UsePrefs(prefs);
-		SelectLevel select = makeSelectLevel(3);
+		Application.LoadLevel(1);
 		Host.Frame();
+		SelectLevel select = find<SelectLevel>("levelSelection");
 		select.RightButton();
 		Assert.False(select.lockImage.gameObject.activeSelf);
 		select.RightButton();
@@ -78,11 +63,11 @@ public class LevelTests : GameTest, IDisposable
 	[Fact]
 	public void ALevelEndsOnceAndAReplayKeepsWhatIsUnlocked()
 	{
-		GameManager.instance.Start();
-		GameManager.instance.LevelNumber = 2;
 		PlayerPrefs.SetInt("levelUnlockedNo", 5);
-		LevelManager manager = makeLevelManager();
+		GameManager.instance.LevelNumber = 2;
+		scene(3);
 		Host.Frame();
+		LevelManager manager = find<LevelManager>("levelManager");
 		manager.levelComplete(null);
 		manager.levelFailed(null);
 		manager.levelComplete(null);
@@ -95,32 +80,28 @@ public class LevelTests : GameTest, IDisposable
 	public void LeveCompEndsTheLevelWhenEnabled()
 	{
 		GameManager.instance.LevelNumber = 4;
-		LevelManager manager = makeLevelManager();
+		scene(3);
 		GameObject comp = hidden("levelComp");
-		comp.AddComponent<leveCOmp>().lvl = manager;
+		comp.AddComponent<leveCOmp>().lvl = find<LevelManager>("levelManager");
 		Host.Frame();
-		Assert.False(manager.levelCompleteDialouge.activeSelf);
+		Assert.False(Program.find("levelComplete").activeSelf);
 		comp.SetActive(true);
-		Assert.True(manager.levelCompleteDialouge.activeSelf);
+		Assert.True(Program.find("levelComplete").activeSelf);
 		Assert.Equal(5, PlayerPrefs.GetInt("levelUnlockedNo"));
 	}
 
 	[Fact]
 	public void LevelTimeShowsTheLimitAndFailsOnceAtZero()
 	{
-		GameManager.instance.Start();
 		GameManager.instance.LevelNumber = 8;
-		LevelManager manager = makeLevelManager();
-		LevelTime timer = make<LevelTime>();
-		TextMesh text = timer.gameObject.AddComponent<TextMesh>();
-		timer.levelManager = manager;
+		scene(3);
 		Host.Frame(0);
-		Assert.Equal("2:30", text.text);
+		Assert.Equal("2:30", find<TextMesh>("timer").text);
 		Assert.Equal(150, PlayerPrefs.GetInt("Time"));
 		Host.Frame(100);
-		Assert.False(manager.gameOverDialouge.activeSelf);
+		Assert.False(Program.find("gameOver").activeSelf);
 		Host.Frame(50);
-		Assert.True(manager.gameOverDialouge.activeSelf);
+		Assert.True(Program.find("gameOver").activeSelf);
 		Host.Frame();
 		Assert.Single(MoPubAndroid.InterstitialsShown);
 	}
@@ -128,7 +109,9 @@ public class LevelTests : GameTest, IDisposable
 	[Fact]
 	public void PickPointCompletesOnItsTagAndOnceForTheBusCheck()
 	{
-		PickPointObjective pick = pickPoint("pick", false);
+		PickPointObjective pick = make<PickPointObjective>();
+		pick.gameObject.AddComponent<BoxCollider>();
+		pick.ObjectTag = "box";
 		pick.next = hidden("next");
 		pick.enable = new[] { hidden("shown") };
 		pick.disable = new[] { new GameObject("hidden") };

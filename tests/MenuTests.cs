@@ -6,12 +6,11 @@ using Xunit;
 // end-of-level screens.
 public class MenuTests : GameTest
 {
-	private static MainMenuManager makeMainMenu()
+	private static MainMenuManager mainMenu()
 	{
-		MainMenuManager menu = make<MainMenuManager>("menu");
-		menu.gameObject.AddComponent<AudioSource>();
-		menu.exitDlg = hidden("exitDialog");
-		return menu;
+		scene(0);
+		Host.Frame();
+		return find<MainMenuManager>("menu");
 	}
 
 	private static MainMenuScript makeTouchMenu()
@@ -30,8 +29,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void MainMenuShowsAdsOpensLinksExitsAndPlays()
 	{
-		MainMenuManager menu = makeMainMenu();
-		Host.Frame();
+		MainMenuManager menu = mainMenu();
 		Assert.Equal(MoPubAds._bannerAdUnitId, MoPubAndroid.BannerShown);
 		Assert.Contains("MoPub: RequestInterstitialAd " + MoPubAds._interstitialOnStartId, Host.Logs);
 		menu.moreAppAction();
@@ -49,6 +47,7 @@ public class MenuTests : GameTest
 
 		menu.PlayButtonAction();
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.NotNull(find<SelectLevel>("levelSelection"));
 	}
 
 	[Fact]
@@ -87,8 +86,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void RemoveAdsChangesNothingUnpaidAndRemovesEveryAdOncePaid()
 	{
-		GameManager.instance.Start();
-		makeMainMenu();
+		mainMenu();
 		MainMenuScript menu = makeTouchMenu();
 		Host.Frame();
 		Host.Tap(menu.removeAds.gameObject);
@@ -105,8 +103,8 @@ public class MenuTests : GameTest
 		Assert.Empty(MoPubAndroid.InterstitialsShown);
 
 		// A new menu keeps the button hidden and shows no banner.
+		mainMenu();
 		menu = makeTouchMenu();
-		makeMainMenu();
 		Host.Frame();
 		Assert.False(menu.removeAds.gameObject.activeSelf);
 		Assert.Null(MoPubAndroid.BannerShown);
@@ -115,7 +113,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void RestoreRemovesAdsOnlyWhenTheStoreHasThePurchase()
 	{
-		MainMenuManager menu = makeMainMenu();
+		MainMenuManager menu = mainMenu();
 		GameObject gameOver = hidden("gameOver");
 		gameoverads offer = gameOver.AddComponent<gameoverads>();
 		offer.removeads = hidden("removeAds");
@@ -138,36 +136,41 @@ public class MenuTests : GameTest
 	public void LevelSelectionPlaysAnUnlockedLevel()
 	{
 		PlayerPrefs.SetInt("levelUnlockedNo", 2);
-		SelectLevel select = makeSelectLevel(3);
+		scene(1);
 		Host.Frame();
+		SelectLevel select = find<SelectLevel>("levelSelection");
 		Assert.Same(select.images1[0], select.mainImage.sprite);
 		select.RightButton();
 		Assert.Same(select.images1[1], select.mainImage.sprite);
 		Assert.Same(select.images2[1], select.levelNumber.sprite);
 		Assert.False(select.lockImage.gameObject.activeSelf);
-		select.backButtonAction();
-		Assert.Equal(1, Application.loadedLevel);
 		select.PlayButtonAction();
 		Assert.True(select.loading.activeSelf);
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(2, GameManager.instance.LevelNumber);
+		Application.LoadLevel(1);
+		find<SelectLevel>("levelSelection").backButtonAction();
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]
 	public void LevelSelectionStopsAtTheEndsAndLocksLaterLevels()
 	{
-		SelectLevel select = makeSelectLevel(2);
+		scene(1);
 		Host.Frame();
+		SelectLevel select = find<SelectLevel>("levelSelection");
 		select.LeftButton();
 		Assert.Equal(1, GameManager.instance.LevelNumber);
-		select.RightButton();
-		select.RightButton();
-		Assert.Equal(2, GameManager.instance.LevelNumber);
+		for (int i = 0; i < 5; i++)
+		{
+			select.RightButton();
+		}
+		Assert.Equal(select.images1.Length, GameManager.instance.LevelNumber);
 		Assert.True(select.lockImage.gameObject.activeSelf);
 		select.PlayButtonAction();
 		Assert.True(select.lockDialouge.activeSelf);
 		Assert.False(select.loading.activeSelf);
-		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Application.loadedLevel);
 		select.LockedOkButton();
 		Assert.False(select.lockDialouge.activeSelf);
 	}
