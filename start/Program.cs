@@ -35,7 +35,7 @@ static class Program
 					run(words);
 				}
 			}
-			catch (Exception e) when (e is KeyNotFoundException || e is FormatException || e is IndexOutOfRangeException)
+			catch (Exception e)
 			{
 				Console.WriteLine("ignored: " + line + " (" + e.Message + ")");
 			}
