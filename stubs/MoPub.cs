@@ -8,13 +8,8 @@ public class MoPubBase
 {
 	public enum AdPosition
 	{
-		TopLeft,
 		TopCenter,
-		TopRight,
-		Centered,
-		BottomLeft,
-		BottomCenter,
-		BottomRight
+		BottomCenter
 	}
 
 	public static class Consent
@@ -23,8 +18,6 @@ public class MoPubBase
 		{
 			Unknown,
 			Denied,
-			DoNotTrack,
-			PotentialWhitelist,
 			Consented
 		}
 	}

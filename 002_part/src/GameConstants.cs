@@ -1,4 +1,3 @@
-
 public class GameConstants {
 
 	// The remove-ads purchase is stored under this name; gameoverads reads it as "showAds".

@@ -17,11 +17,9 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Escape,
 		Mouse0,
-		Mouse1,
-		Mouse2
+		Mouse1
 	}
 
 	public static class Input
