@@ -167,7 +167,7 @@ public class PartsTests : GameTest
 		panel.localPosition = new Vector3(3, 4, 0);
 		Assert.Equal(2 * 960f / 640 * 1920 / 1080, Utils.getMultiObjectY(panel), 3);
 		Utils.makeMultiresObject(panel);
-		Assert.Equal(factor, Utils.getMultiObjectX(new GameObject("one").transform) * 1, 3);
+		Assert.Equal(factor, Utils.getMultiObjectX(new GameObject("one").transform), 3);
 		Assert.Equal(factor, panel.localScale.x, 3);
 		Assert.Equal(3 * factor, panel.localPosition.x, 3);
 		Assert.Equal(2, panel.localScale.y);
