@@ -27,11 +27,6 @@ namespace UnityEngine
 		{
 			Host.doomed.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public sealed class GameObject : Object
