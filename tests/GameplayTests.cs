@@ -142,6 +142,8 @@ public class GameplayTests : GameTest
 		Host.Frame();
 		Assert.True(target.GetComponent<ReveseMovementCheck>().ReverseMovment);
 		near(-1, target.transform.forward.z);
+		Host.Frame();
+		near(-1, target.transform.forward.z);
 	}
 
 	[Fact]
@@ -217,8 +219,10 @@ public class GameplayTests : GameTest
 		hook.transform.position = new Vector3(3, 0, 0);
 		Host.Frame();
 		Assert.False(caster.HingeButton.activeSelf);
-		hook.transform.position = new Vector3(1.5f, 0, 0);
+		caster.transform.Rotate(0, 90, 0);
+		hook.transform.position = caster.transform.right * 1.5f;
 		Host.Frame();
+		Assert.True(caster.HingeButton.activeSelf);
 
 		Host.Tap(caster.HingeButton);
 		Assert.Same(caster.bodyToBeAttached, caster.attachHingeOnPlane.GetComponent<HingeJoint>().connectedBody);

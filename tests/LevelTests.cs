@@ -203,5 +203,11 @@ public class LevelTests : GameTest, IDisposable
 		Host.Frame();
 		Assert.True(targets.isTargetAchieved);
 		Assert.Single(Host.Logs, "Target Achieved");
+
+		GameManager.instance.LevelNumber = 0;
+		TargetObjectives none = make<TargetObjectives>();
+		Host.Frame();
+		Host.Frame();
+		Assert.False(none.isTargetAchieved);
 	}
 }

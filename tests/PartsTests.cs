@@ -10,7 +10,7 @@ public class PartsTests : GameTest
 	public void WheelsAndTyresTurn()
 	{
 		WheelsRpm rpm = make<WheelsRpm>();
-		rpm.gameObject.AddComponent<WheelCollider>().rpm = 90;
+		rpm.gameObject.AddComponent<WheelCollider>().rpm = 750;
 		rpm.wheel = new GameObject("wheel").transform;
 		RotateWheelsByOtherWheel follower = make<RotateWheelsByOtherWheel>();
 		follower.vc = make<VehicleControl>();
@@ -135,7 +135,7 @@ public class PartsTests : GameTest
 	{
 		string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 		Directory.CreateDirectory(folder);
-		Application.dataPath = folder + "/shot";
+		Application.dataPath = folder;
 		make<ScreenShotScript>();
 		Host.Frame();
 		for (int i = 0; i < 2; i++)
@@ -145,7 +145,7 @@ public class PartsTests : GameTest
 			Host.Release(KeyCode.Mouse1);
 			Host.Frame();
 		}
-		Assert.Equal(new[] { "shot1.png", "shot2.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+		Assert.Equal(new[] { "1.png", "2.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
 		Assert.Equal(2, PlayerPrefs.GetInt(null));
 		Directory.Delete(folder, true);
 	}

@@ -34,8 +34,7 @@ public class MyRayCaster : MonoBehaviour {
 
 		HingeButton.GetComponent<DialogButton>().TouchDown_Click_Event += onClick;
 
-		// The direction is fixed here. Update moves only the origin, so later rotation does not
-		// turn the ray.
+		// Update follows the object's position and right axis, so the ray turns with it.
 		ray = new Ray(transform.position, transform.right);
 	}
 	
@@ -44,6 +43,7 @@ public class MyRayCaster : MonoBehaviour {
 	{
 		Debug.DrawRay(transform.position, transform.right, Color.blue, 0.01f);
 		ray.origin = transform.position;
+		ray.direction = transform.right;
 		if (attachHinge) {
 	
 			if (Physics.Raycast (ray, out hit, 2)) {

@@ -19,7 +19,7 @@ public class RayCastTest : MonoBehaviour {
 		t.LookAt(cameraTarget);
 		
 		Vector3 normalized = v/l;
-		Debug.DrawLine(transform.position, t.forward , Color.red);
+		Debug.DrawLine(transform.position, transform.position + t.forward , Color.red);
 
 	}
 }

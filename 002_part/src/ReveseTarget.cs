@@ -23,10 +23,10 @@ public class ReveseTarget : MonoBehaviour {
 		{
 			Debug.Log("rotated 1");
 
-			// Turns this object 180 degrees about y; rotated stays true, so the next frame checks
-			// again.
+			// Turns this object 180 degrees about y once; resetRotation lets it check again a second
+			// later.
 			this.transform.Rotate(0,180,0);
-			rotated= true;
+			rotated= false;
 		}
 		else 
 		{

@@ -23,6 +23,14 @@ public class SceneManager : MonoBehaviour {
 		
 	}
 
+	void OnDestroy () {
+		PauseDialouge.resetGameEvent-= resetGameScene;
+		PauseDialouge.MainMenuEvent -= LoadMainMenu;
+
+		GameOverDialouge.resetGameEvent-=resetGameScene;
+		GameOverDialouge.MainMenuEvent -= LoadLevelSelection;
+	}
+
 	public void resetGameScene()
 	{
 		Application.LoadLevel(Application.loadedLevel);

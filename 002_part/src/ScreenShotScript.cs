@@ -20,7 +20,7 @@ string folderPath;
 		if(Input.GetMouseButtonDown(1))
 		{
 			PlayerPrefs.SetInt(filename,PlayerPrefs.GetInt(filename)+1);
-			Application.CaptureScreenshot(folderPath+PlayerPrefs.GetInt(filename)+".png",1);
+			Application.CaptureScreenshot(folderPath+"/"+PlayerPrefs.GetInt(filename)+".png",1);
 		}
 	}
 }

@@ -39,8 +39,8 @@ public class TargetObjectives : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 			// Latches once count reaches the level's target; level 3 needs 3 with the default
-			// array.
-			if(!isTargetAchieved && levelTargetCount[currentLevel-1] <= count)
+			// array. Level 0, as in Start, has no target.
+			if(!isTargetAchieved && currentLevel > 0 && levelTargetCount[currentLevel-1] <= count)
 			{
 				isTargetAchieved = true;
 				Debug.Log("Target Achieved");

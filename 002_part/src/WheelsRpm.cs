@@ -11,11 +11,11 @@ public class WheelsRpm : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The rpm value is used as degrees per frame, so visual spin depends on frame rate.
+		// Turns the wheel by the collider's revolutions per minute over this frame's time.
 		wheelRpm = wc.rpm;	
 		if(wheel!=null)
 		{
-		wheel.transform.Rotate(wheelRpm,0,0 );
+		wheel.transform.Rotate(wheelRpm / 60 * 360 * Time.deltaTime,0,0 );
 		}
 	}
 }
