@@ -6,10 +6,6 @@ public class AppPaused : MonoBehaviour
 
 	public static bool IsShown;
 
-	public AppPaused()
-	{
-	}
-
 	private void OnApplicationFocus(bool hasFocus)
 	{
 		this.isPaused = !hasFocus;

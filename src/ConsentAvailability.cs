@@ -2,23 +2,18 @@ using UnityEngine;
 
 public class ConsentAvailability : MonoBehaviour
 {
-	private MoPubBase.Consent.Status cc;
+	private MoPubBase.Consent.Status consentStatus;
 
 	public string PrivacyPolicyURL;
 
 	public GameObject PrivacyStatusBtn;
 
-	private bool? _isGdprApplicable = new bool?(false);
-
-	public ConsentAvailability()
-	{
-	}
+	private bool? _isGdprApplicable = false;
 
 	public void PrivacyStatusChange()
 	{
 		UnityEngine.Debug.Log("To Load");
-		bool? nullable = this._isGdprApplicable;
-		if (nullable.HasValue ? this._isGdprApplicable.Value : false)
+		if (this._isGdprApplicable == true)
 		{
 			MoPubAndroid.LoadConsentDialog();
 			base.Invoke("ToShow", 2f);
@@ -38,7 +33,7 @@ public class ConsentAvailability : MonoBehaviour
 	private void Start()
 	{
 		this._isGdprApplicable = MoPubAndroid.IsGdprApplicable;
-		if (this.cc != MoPubBase.Consent.Status.Consented && this.cc != MoPubBase.Consent.Status.Denied)
+		if (this.consentStatus != MoPubBase.Consent.Status.Consented && this.consentStatus != MoPubBase.Consent.Status.Denied)
 		{
 			UnityEngine.Debug.Log("Not Consented");
 			this.PrivacyStatusBtn.SetActive(true);

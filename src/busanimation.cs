@@ -13,10 +13,6 @@ public class busanimation : MonoBehaviour
 
 	public static bool check = false;
     
-	public busanimation()
-	{
-	}
-
 	private void Start()
 	{
 		if (this.bus != null)

@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class destroy : MonoBehaviour
 {
-	public destroy()
-	{
-	}
-
 	public void Main()
 	{
 	}

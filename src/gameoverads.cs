@@ -4,10 +4,6 @@ public class gameoverads : MonoBehaviour
 {
 	public GameObject removeads;
 
-	public gameoverads()
-	{
-	}
-
 	private void OnDisable()
 	{
 		this.removeads.SetActive(false);

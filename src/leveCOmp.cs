@@ -4,10 +4,6 @@ public class leveCOmp : MonoBehaviour
 {
 	public LevelManager lvl;
 
-	public leveCOmp()
-	{
-	}
-
 	private void Start()
 	{
 	}

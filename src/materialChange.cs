@@ -8,10 +8,6 @@ public class materialChange : MonoBehaviour
 
 	public Texture tex2;
 
-	public materialChange()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class playCarCrashSound : MonoBehaviour
 {
-	public playCarCrashSound()
-	{
-	}
-
 	private void Start()
 	{
 	}

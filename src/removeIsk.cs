@@ -4,10 +4,6 @@ public class removeIsk : MonoBehaviour
 {
 	public Rigidbody toberem;
 
-	public removeIsk()
-	{
-	}
-
 	private void OnEnable()
 	{
 		this.toberem.isKinematic = false;

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class testScript : MonoBehaviour
 {
-	public testScript()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -6,10 +6,6 @@ public class vehicleSwitcher : MonoBehaviour
 
 	public VehicleManager vmgr;
 
-	public vehicleSwitcher()
-	{
-	}
-
 	private void OnEnable()
 	{
 		GameConstants.vehicleSelected = this.vehicleToSwitch + 1;
