@@ -59,9 +59,7 @@ public Utils()
 	public static void makeMultiresObject(Transform obj)
 	{
         float oldX = obj.localScale.x;
-        float oldY = obj.localScale.y;
         float newX = oldX * 640 / 960 * Screen.width / Screen.height;
-        float newY = oldY * 960 / 640 * Screen.width / Screen.height;
 		obj.localScale = new Vector3(newX , obj.localScale.y,obj.localScale.z);
 		float newPosX = obj.localPosition.x * 640 / 960 * Screen.width / Screen.height;			
 		obj.localPosition = new Vector3(newPosX , obj.localPosition.y , obj.localPosition.z);

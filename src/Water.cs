@@ -4,17 +4,17 @@ public class Water : MonoBehaviour
 {
 
 	public GameObject fireParticles;
-	ParticleAnimator particleSystem;
+	ParticleAnimator particleAnimator;
     // Use this for initialization
     void Start()
     {
-		particleSystem = fireParticles.GetComponent<ParticleAnimator>();
+		particleAnimator = fireParticles.GetComponent<ParticleAnimator>();
     }
 
     // Update is called once per frame
     void Update()
     {
            // Frame-rate dependent: at 60 fps sizeGrow drops by 0.6 per second.
-           particleSystem.sizeGrow -= 0.01f;
+           particleAnimator.sizeGrow -= 0.01f;
     }
 }
