@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 10 and 12 to 20: pause, vehicles, camera turns, forklift, crane, hinge, arrow and placement,
+// Pause, vehicles, camera turns, forklift, crane, hinge, arrow and placement,
 // lights, bus and drift sound.
 public class GameplayTests : GameTest
 {

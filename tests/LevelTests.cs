@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 9: level completion and progress, the timer, objectives, target count.
+// Level completion and progress, the timer, objectives, target count.
 public class LevelTests : GameTest, IDisposable
 {
 	private int completed;

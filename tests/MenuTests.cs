@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 5 and 11: the menus, the exit dialog, remove ads and restore, level selection and the
+// The menus, the exit dialog, remove ads and restore, level selection and the
 // end-of-level screens.
 public class MenuTests : GameTest
 {

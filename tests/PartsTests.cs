@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 to 25: vehicle parts, app pause, privacy, screenshots and screen scaling.
+// Vehicle parts, app pause, privacy, screenshots and screen scaling.
 public class PartsTests : GameTest
 {
 	[Fact]
