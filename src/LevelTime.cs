@@ -15,7 +15,7 @@ public class LevelTime : MonoBehaviour {
 
 
 
-	private float miliseconds;
+	private float timeSinceStart;
 
 	// Use this for initialization
 	void Start () {
@@ -25,7 +25,7 @@ public class LevelTime : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		miliseconds = Time.time;
+		timeSinceStart = Time.time;
 		levelTime -= Time.deltaTime;
 		if (levelTime <= 0) {
 			levelManager.levelFailed(null);
