@@ -11,7 +11,7 @@ public class gameoverads : MonoBehaviour
 
 	private void OnEnable()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt(GameConstants.remove_Ads_Preference_Tag) != 1)
+		if (UnityEngine.PlayerPrefs.GetInt("showAds") != 1)
 		{
 			this.removeads.SetActive(true);
 		}
